@@ -148,7 +148,8 @@ namespace FSC.FSCValidator
 		}
 
 		/// <summary>
-		/// Returns one message line naming the allowed bank, or empty. A partner of 0 (unpaired)
+		/// Returns one message line naming the partner's bank, which the line may not be ANDed
+		/// with, or empty. A partner of 0 (unpaired)
 		/// and self-pairing are not bank errors; self-pairing is reported elsewhere.
 		/// </summary>
 		private string checkInterval(int lineNumber, int lineAndNumber)
