@@ -66,7 +66,7 @@ public class ValidatorTests
     }
 
     /// <summary>
-    /// Valid lines of both models, line i ANDed with partners[i]; returns the dialog's text.
+    /// Valid lines, line i ANDed with partners[i]; returns the dialog's text, or null.
     /// </summary>
     private static string pairingMessage(BaseValidator validator, AbstractSettings settings, params int[] partners)
     {
