@@ -48,7 +48,7 @@ namespace FSC.FSCValidator
 		{
 			for(int i = 0; i < numberOfLines; i++)
 			{
-				string prefix = string.Format(Resources.getString("line.number"), lines[i].LineNumber.ToString());
+				string prefix = string.Format(Resources.getString(Resources.LINE_NUMBER), lines[i].LineNumber.ToString());
 				string msg = string.Empty;
 				// Requires strictly increasing thresholds: broken line < 1 < 2 < short circuit.
 				// Equal values fail, e.g. 10, 20, 20, 40 is reported.
@@ -71,7 +71,7 @@ namespace FSC.FSCValidator
 		{
 			for(int i = 0; i < numberOfLines; i++)
 			{
-				string prefix = string.Format(Resources.getString("line.number"), lines[i].LineNumber.ToString());
+				string prefix = string.Format(Resources.getString(Resources.LINE_NUMBER), lines[i].LineNumber.ToString());
 				string msg = string.Empty;
 				if(lines[i].TresholdBrokenLine >= lines[i].Treshold1 ||
 					lines[i].Treshold1 >= lines[i].Treshold2 ||
@@ -92,7 +92,7 @@ namespace FSC.FSCValidator
 		{
 			for(int i = 0; i < numberOfLines; i++)
 			{
-				string prefix = string.Format(Resources.getString("line.number"), lines[i].LineNumber.ToString());
+				string prefix = string.Format(Resources.getString(Resources.LINE_NUMBER), lines[i].LineNumber.ToString());
 				string msg = string.Empty;
 				if(lines[i].NumberOfChecks < 1 || lines[i].NumberOfChecks > 3)
 				{
@@ -144,7 +144,7 @@ namespace FSC.FSCValidator
 		/// </summary>
 		public static string getIntervalString(int minValue, int maxValue)
 		{
-			return string.Format(Resources.getString("must.be.interval"), 
+			return string.Format(Resources.getString(Resources.MUST_BE_INTERVAL), 
 				minValue.ToString(), maxValue.ToString());
 		}
 
@@ -165,7 +165,7 @@ namespace FSC.FSCValidator
 
 				if(lineNumber == andLine)
 				{
-					string msgPattern = Resources.getString("line.and.same.line");
+					string msgPattern = Resources.getString(Resources.LINE_AND_SAME_LINE);
 					string tmp = string.Format(msgPattern, lineNumber.ToString());
 					msg = msg + tmp + System.Environment.NewLine;
 				}
@@ -175,7 +175,7 @@ namespace FSC.FSCValidator
 				// A partner of 0 passes this test and means the line is not paired.
 				if(andLine > numberOfLines)
 				{
-					string msgPattern = Resources.getString("line.and.inactive.line");
+					string msgPattern = Resources.getString(Resources.LINE_AND_INACTIVE_LINE);
 					string tmp = string.Format(msgPattern, lineNumber.ToString(), 
 						andLine.ToString(),	 andLine.ToString());
 					msg = msg + tmp + System.Environment.NewLine;
@@ -237,7 +237,7 @@ namespace FSC.FSCValidator
 			{
 				tmpStr = tmpStr + ", " + anLineNumber.ToString();
 			}
-			string msg = Resources.getString("line.and.line.pattern");
+			string msg = Resources.getString(Resources.LINE_AND_LINE_PATTERN);
 			return string.Format(msg, tmpStr);
 		}
 
@@ -274,7 +274,7 @@ namespace FSC.FSCValidator
 					break;
 				}
 			}
-			string msg = Resources.getString("line.and.line.correspond.pattern");
+			string msg = Resources.getString(Resources.LINE_AND_LINE_CORRESPOND_PATTERN);
 			// The named partner has no entry, so the message names both ends of the one-sided
 			// link.
 			if(secondLine == null)

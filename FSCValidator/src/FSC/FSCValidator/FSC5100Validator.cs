@@ -59,7 +59,7 @@ namespace FSC.FSCValidator
 			{
 				tmpStr = tmpStr + ", " + anLineNumber.ToString();
 			}
-			string msg = Resources.getString("line.and.line.pattern");
+			string msg = Resources.getString(Resources.LINE_AND_LINE_PATTERN);
 			return string.Format(msg, tmpStr);
 		}
 	} // end of public class FSC5100Validator

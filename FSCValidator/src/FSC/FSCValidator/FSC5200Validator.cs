@@ -64,7 +64,7 @@ namespace FSC.FSCValidator
 
 				if(lineNumber == andLine)
 				{
-					string msgPattern = Resources.getString("line.and.same.line");
+					string msgPattern = Resources.getString(Resources.LINE_AND_SAME_LINE);
 					string tmp = string.Format(msgPattern, lineNumber.ToString());
 					msg = msg + tmp + System.Environment.NewLine;
 				}
@@ -89,7 +89,7 @@ namespace FSC.FSCValidator
 				// Reached only when no bank errors were found.
 				if(andLine > numberOfLines)
 				{
-					string msgPattern = Resources.getString("line.and.inactive.line");
+					string msgPattern = Resources.getString(Resources.LINE_AND_INACTIVE_LINE);
 					string tmp = string.Format(msgPattern, lineNumber.ToString(), 
 						andLine.ToString(),	 andLine.ToString());
 					msg = msg + tmp + System.Environment.NewLine;
@@ -143,7 +143,7 @@ namespace FSC.FSCValidator
 			{
 				tmpStr = tmpStr + ", " + anLineNumber.ToString();
 			}
-			string msg = Resources.getString("line.and.line.pattern");
+			string msg = Resources.getString(Resources.LINE_AND_LINE_PATTERN);
 			return string.Format(msg, tmpStr);
 		}
 
@@ -155,7 +155,7 @@ namespace FSC.FSCValidator
 		private string checkInterval(int lineNumber, int lineAndNumber)
 		{
 			string msg = string.Empty;
-			string msgPattern = Resources.getString("line.and.line.interval.pattern");
+			string msgPattern = Resources.getString(Resources.LINE_AND_LINE_INTERVAL_PATTERN);
 			// The first condition has no zero test, but a partner of 0 never falls in 17..32.
 			if((lineNumber <= 16) && (lineAndNumber > 16) && (lineAndNumber <= 32))
 			{

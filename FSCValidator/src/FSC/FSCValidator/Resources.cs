@@ -30,8 +30,7 @@ namespace FSC.FSCValidator
 		#endregion [*** static part ***]
 
 		/// <summary>
-		/// Key names for getString; the validators pass literal strings, so a renamed key must
-		/// change in both places.
+		/// Key names for getString.
 		/// </summary>
 		public const string WARNING_FORM_TEXT  = "warning.form.text";
 		public const string LINE_NUMBER = "line.number";
