@@ -201,15 +201,15 @@ namespace UIControls
 
             for(int index = 0;index < checks.Count;index ++)
             {
-                CheckBox check2 = checks[index] as CheckBox;
+                CheckBox checkBox = checks[index] as CheckBox;
                 // Equivalent to index < enabledOutputs; box positions are zero-based here.
                 if(index <= enabledOutputs-1)
                 {
-                    check2.Enabled = true;
+                    checkBox.Enabled = true;
                 }
                 else
                 {
-                    check2.Enabled = false;
+                    checkBox.Enabled = false;
                 }
             }
         }

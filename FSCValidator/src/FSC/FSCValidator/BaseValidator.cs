@@ -154,8 +154,8 @@ namespace FSC.FSCValidator
 		/// </summary>
 		protected virtual void validateLineANDWithLine(ref string errorMessage, AbstractLineSettings[] lines, int numberOfLines)
 		{
-			ArrayList arr = new ArrayList();
-			ArrayList structArr = new ArrayList();
+			ArrayList andLines = new ArrayList();
+			ArrayList lineAndLines = new ArrayList();
 			string msg = string.Empty;
 
 			for(int i = 0; i < numberOfLines; i++)
@@ -170,7 +170,7 @@ namespace FSC.FSCValidator
 					msg = msg + tmp + System.Environment.NewLine;
 				}
 
-				structArr.Add(new LineAndLine(lineNumber, andLine));
+				lineAndLines.Add(new LineAndLine(lineNumber, andLine));
 			
 				// A partner of 0 passes this test and means the line is not paired.
 				if(andLine > numberOfLines)
@@ -190,31 +190,31 @@ namespace FSC.FSCValidator
 			// counting both its own link and lines that point at it.
 			for(int i = 0; i < numberOfLines; i++)
 			{
-				arr.Clear();
-				foreach(LineAndLine linAndLin in structArr)
+				andLines.Clear();
+				foreach(LineAndLine lineAndLine in lineAndLines)
 				{
-					if(lines[i].LineNumber == linAndLin.Line && 
-						linAndLin.AndLine != 0 && 
-						!arr.Contains(linAndLin.AndLine))
+					if(lines[i].LineNumber == lineAndLine.Line && 
+						lineAndLine.AndLine != 0 && 
+						!andLines.Contains(lineAndLine.AndLine))
 					{
-						arr.Add(linAndLin.AndLine);
+						andLines.Add(lineAndLine.AndLine);
 					}
-					else if(lines[i].LineNumber == linAndLin.AndLine &&
-						!arr.Contains(linAndLin.Line))
+					else if(lines[i].LineNumber == lineAndLine.AndLine &&
+						!andLines.Contains(lineAndLine.Line))
 					{
-						arr.Add(linAndLin.Line);
+						andLines.Add(lineAndLine.Line);
 					}
 				}
 
 				// More than one partner ends the check at once, so only the first such group is
 				// reported.
-				msg = this.isOK(lines[i].LineNumber, arr);
+				msg = this.isOK(lines[i].LineNumber, andLines);
 				if(msg != string.Empty)
 				{
 					errorMessage = errorMessage + msg + System.Environment.NewLine;
 					return;
 				}
-				msg = this.areTwoLinesInAnd(lines[i].LineNumber, structArr);
+				msg = this.areTwoLinesInAnd(lines[i].LineNumber, lineAndLines);
 				if(msg != string.Empty)
 				{
 					errorMessage = errorMessage + msg + System.Environment.NewLine;
@@ -226,16 +226,16 @@ namespace FSC.FSCValidator
 		/// Lists the line followed by its partners, e.g. line 3 with partners 5 and 7 gives "3, 5,
 		/// 7"; fewer than two partners is accepted.
 		/// </summary>
-		protected virtual string isOK(int checkLine, ArrayList arr)
+		protected virtual string isOK(int checkLine, ArrayList andLines)
 		{
-			if(arr.Count < 2)
+			if(andLines.Count < 2)
 			{
 				return string.Empty;
 			}
 			string tmpStr = checkLine.ToString();
-			foreach(int anLineNumber in arr) // and lines
+			foreach(int andLineNumber in andLines)
 			{
-				tmpStr = tmpStr + ", " + anLineNumber.ToString();
+				tmpStr = tmpStr + ", " + andLineNumber.ToString();
 			}
 			string msg = Resources.getString(Resources.LINE_AND_LINE_PATTERN);
 			return string.Format(msg, tmpStr);
@@ -245,16 +245,16 @@ namespace FSC.FSCValidator
 		/// A pairing must be mutual: if line A names B, then B must name A. Returns empty when A
 		/// has no entry or no partner.
 		/// </summary>
-		protected virtual string areTwoLinesInAnd(int checkLine, ArrayList arr)
+		protected virtual string areTwoLinesInAnd(int checkLine, ArrayList lineAndLines)
 		{
 			LineAndLine firstLine = null;
 			LineAndLine secondLine = null;
 
-			foreach(LineAndLine linAndLin in arr)
+			foreach(LineAndLine lineAndLine in lineAndLines)
 			{
-				if(linAndLin.Line == checkLine)
+				if(lineAndLine.Line == checkLine)
 				{
-					firstLine = linAndLin;
+					firstLine = lineAndLine;
 					break;
 				}
 			}
@@ -266,11 +266,11 @@ namespace FSC.FSCValidator
 			{
 				return string.Empty;
 			}
-			foreach(LineAndLine linAndLin in arr)
+			foreach(LineAndLine lineAndLine in lineAndLines)
 			{
-				if(linAndLin.Line == firstLine.AndLine)
+				if(lineAndLine.Line == firstLine.AndLine)
 				{
-					secondLine = linAndLin;
+					secondLine = lineAndLine;
 					break;
 				}
 			}

@@ -48,16 +48,16 @@ namespace FSC.FSCValidator
 		/// <summary>
 		/// Same output as the base version; kept as a separate override for this model.
 		/// </summary>
-		protected override string isOK(int checkLine, ArrayList arr)
+		protected override string isOK(int checkLine, ArrayList andLines)
 		{
-			if(arr.Count < 2)
+			if(andLines.Count < 2)
 			{
 				return string.Empty;
 			}
 			string tmpStr = checkLine.ToString();
-			foreach(int anLineNumber in arr) // and lines
+			foreach(int andLineNumber in andLines)
 			{
-				tmpStr = tmpStr + ", " + anLineNumber.ToString();
+				tmpStr = tmpStr + ", " + andLineNumber.ToString();
 			}
 			string msg = Resources.getString(Resources.LINE_AND_LINE_PATTERN);
 			return string.Format(msg, tmpStr);

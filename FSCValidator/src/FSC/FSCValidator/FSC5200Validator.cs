@@ -53,8 +53,8 @@ namespace FSC.FSCValidator
 		/// </summary>
 		protected override void validateLineANDWithLine(ref string errorMessage, AbstractLineSettings[] lines, int numberOfLines)
 		{
-			ArrayList arr = new ArrayList();
-			ArrayList structArr = new ArrayList();
+			ArrayList andLines = new ArrayList();
+			ArrayList lineAndLines = new ArrayList();
 			string msg = string.Empty;
 
 			for(int i = 0; i < numberOfLines; i++)
@@ -84,7 +84,7 @@ namespace FSC.FSCValidator
 					errorMessage = errorMessage + intervalMsg;
 					return;
 				}
-				structArr.Add(new LineAndLine(lineNumber, andLine));
+				lineAndLines.Add(new LineAndLine(lineNumber, andLine));
 			
 				// Reached only when no bank errors were found.
 				if(andLine > numberOfLines)
@@ -102,29 +102,29 @@ namespace FSC.FSCValidator
 			}
 			for(int i = 0; i < numberOfLines; i++)
 			{
-				arr.Clear();
-				foreach(LineAndLine linAndLin in structArr)
+				andLines.Clear();
+				foreach(LineAndLine lineAndLine in lineAndLines)
 				{
-					if(lines[i].LineNumber == linAndLin.Line && 
-						linAndLin.AndLine != 0 && 
-						!arr.Contains(linAndLin.AndLine))
+					if(lines[i].LineNumber == lineAndLine.Line && 
+						lineAndLine.AndLine != 0 && 
+						!andLines.Contains(lineAndLine.AndLine))
 					{
-						arr.Add(linAndLin.AndLine);
+						andLines.Add(lineAndLine.AndLine);
 					}
-					else if(lines[i].LineNumber == linAndLin.AndLine &&
-						!arr.Contains(linAndLin.Line))
+					else if(lines[i].LineNumber == lineAndLine.AndLine &&
+						!andLines.Contains(lineAndLine.Line))
 					{
-						arr.Add(linAndLin.Line);
+						andLines.Add(lineAndLine.Line);
 					}
 				}
 
-				msg = this.isOK(lines[i].LineNumber, arr);
+				msg = this.isOK(lines[i].LineNumber, andLines);
 				if(msg != string.Empty)
 				{
 					errorMessage = errorMessage + msg + System.Environment.NewLine;
 					return;
 				}
-				msg = this.areTwoLinesInAnd(lines[i].LineNumber, structArr);
+				msg = this.areTwoLinesInAnd(lines[i].LineNumber, lineAndLines);
 				if(msg != string.Empty)
 				{
 					errorMessage = errorMessage + msg + System.Environment.NewLine;
@@ -132,16 +132,16 @@ namespace FSC.FSCValidator
 			}
 		}
 
-		protected override string isOK(int checkLine, ArrayList arr)
+		protected override string isOK(int checkLine, ArrayList andLines)
 		{
-			if(arr.Count < 2)
+			if(andLines.Count < 2)
 			{
 				return string.Empty;
 			}
 			string tmpStr = checkLine.ToString();
-			foreach(int anLineNumber in arr) // and lines
+			foreach(int andLineNumber in andLines)
 			{
-				tmpStr = tmpStr + ", " + anLineNumber.ToString();
+				tmpStr = tmpStr + ", " + andLineNumber.ToString();
 			}
 			string msg = Resources.getString(Resources.LINE_AND_LINE_PATTERN);
 			return string.Format(msg, tmpStr);
