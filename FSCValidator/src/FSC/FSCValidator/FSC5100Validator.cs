@@ -40,7 +40,6 @@ namespace FSC.FSCValidator
 				} // end of using (WarningForm warningForm = new WarningForm())
 				return false;
 			}
-			errorMessage = string.Empty;
 
 			return true;
 		}

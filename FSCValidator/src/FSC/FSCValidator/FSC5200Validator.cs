@@ -35,7 +35,6 @@ namespace FSC.FSCValidator
 				} // end of using (WarningForm warningForm = new WarningForm())
 				return false;
 			}
-			errorMessage = string.Empty;
 
 			return true;
 		}
